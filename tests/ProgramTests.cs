@@ -22,6 +22,30 @@ namespace Global.Test.EDespatch.ConsoleTestIntegrationService.Tests
         }
 
         [Fact]
+        public void Logins_at_the_same_time_each_keep_their_session()
+        {
+            Start();
+            var sessions = new System.Collections.Concurrent.ConcurrentBag<string>();
+            Task.WaitAll(Enumerable.Range(0, 8).Select(_ => Task.Factory.StartNew(() => Call(c =>
+            {
+                for (int i = 0; i < 500; i++)
+                {
+                    sessions.Add(c.Login(Program.TestUserName, Program.TestPassword));
+                    c.GetUnTransferredPurchaseDespatchUUIDList(Program.sessionCode);
+                }
+                return 0;
+            }), TaskCreationOptions.LongRunning)).ToArray());
+            Call(c =>
+            {
+                foreach (string session in sessions)
+                {
+                    c.Logout(session);
+                }
+                return 0;
+            });
+        }
+
+        [Fact]
         public void Logout_Test()
         {
             Start();

@@ -10,5 +10,19 @@ var builder = WebApplication.CreateBuilder(args);
 builder.Services.AddSoapCore();
 builder.Services.AddSingleton<IIntegrationService, IntegrationServiceStub>();
 var app = builder.Build();
+// The stand-in keeps its state in plain collections, so it serves one request at a time.
+var oneAtATime = new SemaphoreSlim(1);
+app.Use(async (context, next) =>
+{
+    await oneAtATime.WaitAsync();
+    try
+    {
+        await next(context);
+    }
+    finally
+    {
+        oneAtATime.Release();
+    }
+});
 ((IEndpointRouteBuilder)app).UseSoapEndpoint<IIntegrationService>("/IntegrationService.svc", new SoapEncoderOptions(), SoapSerializer.DataContractSerializer);
 app.Run();
