@@ -421,10 +421,10 @@ namespace Global.Test.EDespatch.ConsoleTestIntegrationService
             {
                 using (IntegrationServiceClient client = new IntegrationServiceClient())
                 {
-                    TransferQueryResult transferResult2 = client.GetTransferSalesDespatchFileStatus(sessionCode, despatchUUID);
-                    Console.WriteLine("Durum Kod : {0}", transferResult2.StateCode);
-                    Console.WriteLine("Durum İsmi : {0}", transferResult2.StateName);
-                    Console.WriteLine("Durum Açıklama : {0}", transferResult2.StateDescription);
+                    TransferQueryResult transferResult = client.GetTransferSalesDespatchFileStatus(sessionCode, despatchUUID);
+                    Console.WriteLine("Durum Kod : {0}", transferResult.StateCode);
+                    Console.WriteLine("Durum İsmi : {0}", transferResult.StateName);
+                    Console.WriteLine("Durum Açıklama : {0}", transferResult.StateDescription);
                 }
             }
             catch (TimeoutException exception)
@@ -497,10 +497,10 @@ namespace Global.Test.EDespatch.ConsoleTestIntegrationService
             {
                 using (IntegrationServiceClient client = new IntegrationServiceClient())
                 {
-                    TransferQueryResult transferResult2 = client.GetTransferPurchaseDespatchAnswerFileStatus(sessionCode, answerUUID);
-                    Console.WriteLine("Durum Kod : {0}", transferResult2.StateCode);
-                    Console.WriteLine("Durum İsmi : {0}", transferResult2.StateName);
-                    Console.WriteLine("Durum Açıklama : {0}", transferResult2.StateDescription);
+                    TransferQueryResult transferResult = client.GetTransferPurchaseDespatchAnswerFileStatus(sessionCode, answerUUID);
+                    Console.WriteLine("Durum Kod : {0}", transferResult.StateCode);
+                    Console.WriteLine("Durum İsmi : {0}", transferResult.StateName);
+                    Console.WriteLine("Durum Açıklama : {0}", transferResult.StateDescription);
                 }
             }
             catch (TimeoutException exception)
@@ -536,10 +536,10 @@ namespace Global.Test.EDespatch.ConsoleTestIntegrationService
             {
                 using (IntegrationServiceClient client = new IntegrationServiceClient())
                 {
-                    TransferQueryResult transferResult2 = client.GetTransferPurchaseDespatchAnswerFileStatusWithIntegrationCode(sessionCode, integrationCode);
-                    Console.WriteLine("Durum Kod : {0}", transferResult2.StateCode);
-                    Console.WriteLine("Durum İsmi : {0}", transferResult2.StateName);
-                    Console.WriteLine("Durum Açıklama : {0}", transferResult2.StateDescription);
+                    TransferQueryResult transferResult = client.GetTransferPurchaseDespatchAnswerFileStatusWithIntegrationCode(sessionCode, integrationCode);
+                    Console.WriteLine("Durum Kod : {0}", transferResult.StateCode);
+                    Console.WriteLine("Durum İsmi : {0}", transferResult.StateName);
+                    Console.WriteLine("Durum Açıklama : {0}", transferResult.StateDescription);
                 }
             }
             catch (TimeoutException exception)
