@@ -129,7 +129,7 @@ namespace Global.Test.EDespatch.ConsoleTestIntegrationService
             try
             {
                 byte[] binaryData = null;
-                // İlgili dosyayı zip haline getirme, eğer bunu yapmaz iseniz dosyayı DespatchFileDataTypes.XML olarak göndermelisiniz.
+                // İlgili dosyayı zip haline getirme, eğer bunu yapmaz iseniz dosyayı TransferDocumentDataTypes.XML olarak göndermelisiniz.
                 using (var ms = new MemoryStream())
                 {
                     using (ZipFile zip = new ZipFile())
@@ -209,7 +209,7 @@ namespace Global.Test.EDespatch.ConsoleTestIntegrationService
             try
             {
                 byte[] binaryData = null;
-                // İlgili dosyayı zip haline getirme, eğer bunu yapmaz iseniz dosyayı DespatchFileDataTypes.XML olarak göndermelisiniz.
+                // İlgili dosyayı zip haline getirme, eğer bunu yapmaz iseniz dosyayı TransferDocumentDataTypes.XML olarak göndermelisiniz.
                 using (var ms = new MemoryStream())
                 {
                     using (ZipFile zip = new ZipFile())
@@ -278,7 +278,7 @@ namespace Global.Test.EDespatch.ConsoleTestIntegrationService
             try
             {
                 byte[] binaryData = null;
-                // İlgili dosyayı zip haline getirme (cevap xml dosyası içerik olarak 5kb'ı aşıyorsa bunu yapınız), eğer bunu yapmaz iseniz dosyayı DespatchFileDataTypes.XML olarak göndermelisiniz.
+                // İlgili dosyayı zip haline getirme (cevap xml dosyası içerik olarak 5kb'ı aşıyorsa bunu yapınız), eğer bunu yapmaz iseniz dosyayı TransferDocumentDataTypes.XML olarak göndermelisiniz.
                 using (var ms = new MemoryStream())
                 {
                     using (ZipFile zip = new ZipFile())
@@ -351,7 +351,7 @@ namespace Global.Test.EDespatch.ConsoleTestIntegrationService
             try
             {
                 byte[] binaryData = null;
-                // İlgili dosyayı zip haline getirme (cevap xml dosyası içerik olarak 5kb'ı aşıyorsa bunu yapınız), eğer bunu yapmaz iseniz dosyayı DespatchFileDataTypes.XML olarak göndermelisiniz.
+                // İlgili dosyayı zip haline getirme (cevap xml dosyası içerik olarak 5kb'ı aşıyorsa bunu yapınız), eğer bunu yapmaz iseniz dosyayı TransferDocumentDataTypes.XML olarak göndermelisiniz.
                 using (var ms = new MemoryStream())
                 {
                     using (ZipFile zip = new ZipFile())
@@ -1538,7 +1538,7 @@ namespace Global.Test.EDespatch.ConsoleTestIntegrationService
             try
             {
                 byte[] binaryData = null;
-                // İlgili dosyayı zip haline getirme, eğer bunu yapmaz iseniz dosyayı DespatchFileDataTypes.XML olarak göndermelisiniz.
+                // İlgili dosyayı zip haline getirme, eğer bunu yapmaz iseniz dosyayı TransferDocumentDataTypes.XML olarak göndermelisiniz.
                 using (var ms = new MemoryStream())
                 {
                     using (ZipFile zip = new ZipFile())
@@ -1702,7 +1702,7 @@ namespace Global.Test.EDespatch.ConsoleTestIntegrationService
                 // 2 - ZIP dosyası şeklinde alınmış olan irsaliye dosyasının Byte olarak hash kodlarının elde edilmesi.
                 string filePath = @"C:\despatch\IRSALIYE_01.xml";
                 byte[] binaryData = null;
-                // İlgili dosyayı zip haline getirme, eğer bunu yapmaz iseniz dosyayı DespatchFileDataTypes.XML olarak göndermelisiniz.
+                // İlgili dosyayı zip haline getirme, eğer bunu yapmaz iseniz dosyayı TransferDocumentDataTypes.XML olarak göndermelisiniz.
                 using (var ms = new MemoryStream())
                 {
                     using (ZipFile zip = new ZipFile())
@@ -1752,7 +1752,7 @@ namespace Global.Test.EDespatch.ConsoleTestIntegrationService
                 {
                     string filePath = @"C:\despatch\IRSALIYE_01.xml";
                     byte[] binaryData = null;
-                    // İlgili dosyayı zip haline getirme, eğer bunu yapmaz iseniz dosyayı DespatchFileDataTypes.XML olarak göndermelisiniz.
+                    // İlgili dosyayı zip haline getirme, eğer bunu yapmaz iseniz dosyayı TransferDocumentDataTypes.XML olarak göndermelisiniz.
                     using (var ms = new MemoryStream())
                     {
                         using (ZipFile zip = new ZipFile())
@@ -1799,7 +1799,7 @@ namespace Global.Test.EDespatch.ConsoleTestIntegrationService
                 // 2 - ZIP dosyası şeklinde alınmış olan irsaliye dosyasının Byte olarak hash kodlarının elde edilmesi.
                 string filePath = @"C:\despatch\IRSALIYE_YANIT_01.xml";
                 byte[] binaryData = null;
-                // İlgili dosyayı zip haline getirme (cevap xml dosyası içerik olarak 5kb'ı aşıyorsa bunu yapınız), eğer bunu yapmaz iseniz dosyayı DespatchFileDataTypes.XML olarak göndermelisiniz.
+                // İlgili dosyayı zip haline getirme (cevap xml dosyası içerik olarak 5kb'ı aşıyorsa bunu yapınız), eğer bunu yapmaz iseniz dosyayı TransferDocumentDataTypes.XML olarak göndermelisiniz.
                 using (var ms = new MemoryStream())
                 {
                     using (ZipFile zip = new ZipFile())
@@ -1881,7 +1881,7 @@ namespace Global.Test.EDespatch.ConsoleTestIntegrationService
 
                     string filePath = @"C:\despatch\IRSALIYE_YANIT_01.xml";
                     byte[] binaryData = null;
-                    // İlgili dosyayı zip haline getirme (cevap xml dosyası içerik olarak 5kb'ı aşıyorsa bunu yapınız), eğer bunu yapmaz iseniz dosyayı DespatchFileDataTypes.XML olarak göndermelisiniz.
+                    // İlgili dosyayı zip haline getirme (cevap xml dosyası içerik olarak 5kb'ı aşıyorsa bunu yapınız), eğer bunu yapmaz iseniz dosyayı TransferDocumentDataTypes.XML olarak göndermelisiniz.
                     using (var ms = new MemoryStream())
                     {
                         using (ZipFile zip = new ZipFile())
